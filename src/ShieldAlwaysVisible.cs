@@ -25,12 +25,13 @@ namespace ShieldAlwaysVisible
     private void Awake()
     {
       Configs.SetupConfigs(Config);
-      harmony = Harmony.CreateAndPatchAll(Assembly.GetExecutingAssembly(), PluginGUID);
+      harmony = new Harmony(PluginGUID);
+      harmony.PatchAll(Assembly.GetExecutingAssembly());
     }
 
     private void OnDestroy()
     {
-      harmony?.UnpatchSelf();
+      harmony?.UnpatchAll(PluginGUID);
     }
 
     static bool modEnabled = true;

@@ -5,7 +5,7 @@ namespace Jotunn
 {
   public class Main
   {
-    public const string ModGuid = "com.jotunn.jotunn";
+    public const string ModGuid = "Jotunn";
   }
 }
 

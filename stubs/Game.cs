@@ -5,7 +5,7 @@ public class ItemDrop
 {
   public class ItemData
   {
-    public enum ItemType { OneHandedWeapon, Shield, TwoHandedWeapon, Torch }
+    public enum ItemType { Shield, TwoHandedWeapon, Torch }
 
     public class SharedData
     {
@@ -23,26 +23,20 @@ public class MessageHud
 
 public class Humanoid
 {
-  public ItemDrop.ItemData m_leftItem, m_rightItem, m_hiddenLeftItem, m_hiddenRightItem;
+  public ItemDrop.ItemData m_leftItem, m_rightItem, m_hiddenLeftItem;
 
   public bool EquipItem(ItemDrop.ItemData item)
   {
-    switch (item.m_shared.m_itemType)
-    {
-      case ItemDrop.ItemData.ItemType.TwoHandedWeapon: m_rightItem = item; m_leftItem = null; break;
-      case ItemDrop.ItemData.ItemType.OneHandedWeapon: m_rightItem = item; break;
-      default: m_leftItem = item; break;
-    }
-    m_hiddenLeftItem = m_hiddenRightItem = null;
+    if (item.m_shared.m_itemType == ItemDrop.ItemData.ItemType.TwoHandedWeapon) { m_rightItem = item; m_leftItem = null; }
+    else m_leftItem = item;
+    m_hiddenLeftItem = null;
     SetupEquipment();
     return true;
   }
 
   public void HideHandItems()
   {
-    if (m_leftItem == null && m_rightItem == null) return;
     m_hiddenLeftItem = m_leftItem;
-    m_hiddenRightItem = m_rightItem;
     m_leftItem = m_rightItem = null;
     SetupEquipment();
   }
@@ -50,7 +44,7 @@ public class Humanoid
   // The game's drawing: the hands and the back in one line.
   public void SetupEquipment()
   {
-    Console.WriteLine($"left: {Name(m_leftItem)}, right: {Name(m_rightItem)}, back: {Name(m_hiddenLeftItem)} {Name(m_hiddenRightItem)}");
+    Console.WriteLine($"left: {Name(m_leftItem)}, right: {Name(m_rightItem)}, back: {Name(m_hiddenLeftItem)}");
   }
 
   static string Name(ItemDrop.ItemData item) => item?.m_shared.m_itemType.ToString() ?? "-";

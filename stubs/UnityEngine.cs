@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-  public enum KeyCode { None, C, L, Q, LeftShift, Mouse0, Mouse1 }
+  public enum KeyCode { L }
 
   public static class Input
   {
